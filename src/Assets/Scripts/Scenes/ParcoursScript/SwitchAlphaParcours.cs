@@ -1,0 +1,53 @@
+using UnityEngine;
+
+public class SwitchAlphaParcours : MonoBehaviour
+{
+    private float tI;
+    private float tD;
+    public float timeIncrease;
+    public float timeDecrease;
+    bool isDecreaseAlpha = false;
+    bool isIncreaseAlpha = true;
+    // Use this for initialization
+    void Start()
+    {
+        tI = 0.0f;
+        tD = 0.0f;
+        timeIncrease = 0.5f;
+        timeDecrease = 2.0f;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        if (isIncreaseAlpha)
+        {
+            if (tI < timeIncrease)
+            {
+                tI += Time.deltaTime;
+                Color color = renderer.material.color;
+                color[3] = color[3]+ tI / timeIncrease * 255;
+            }
+            else
+            {
+                isIncreaseAlpha = false;
+                isDecreaseAlpha = true;
+
+            }
+        }
+        if (isDecreaseAlpha)
+        {
+            if (tD < timeDecrease)
+            {
+                tD += Time.deltaTime;
+                Color color = renderer.material.color;
+                color[3] = color[3] - tD / timeDecrease * 255;
+            }
+            else
+            {
+                isIncreaseAlpha = true;
+                isDecreaseAlpha = false;
+            }
+        }
+    }
+}

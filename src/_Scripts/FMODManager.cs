@@ -1,0 +1,20 @@
+using UnityEngine;
+using FMOD;
+
+public class FMODManager : MonoBehaviour {
+	
+	void Start (){
+
+		SoundManager.Start();
+
+	}
+	
+	void Update (){
+		SoundManager.Update();
+	}
+	
+	void OnDisable(){
+		SoundManager.OnDisable();
+	}
+	
+}
