@@ -15,8 +15,8 @@ public class DisplayCommand : MonoBehaviour {
 		guiText.pixelOffset = new Vector2(- Screen.width/2 + 100, Screen.height/2 - 40);
 
 		sCommandsXbox = "Commandes manette XBOX : \n";
-		sCommandsXbox += " X  : Sauter \n";
-		sCommandsXbox += " A  : PLAY / PAUSE \n";
+		sCommandsXbox += " A  : Sauter \n";
+		sCommandsXbox += " X  : PLAY / PAUSE \n";
 		sCommandsXbox += " LT : REWIND \n";
 		sCommandsXbox += " RT : FORWARD";
 

@@ -27,6 +27,7 @@ public class SwitchAlphaParcours : MonoBehaviour
                 tI += Time.deltaTime;
                 Color color = renderer.material.color;
                 color[3] = color[3]+ tI / timeIncrease * 255;
+                renderer.material.color = color;
             }
             else
             {
@@ -42,6 +43,7 @@ public class SwitchAlphaParcours : MonoBehaviour
                 tD += Time.deltaTime;
                 Color color = renderer.material.color;
                 color[3] = color[3] - tD / timeDecrease * 255;
+                renderer.material.color = color;
             }
             else
             {
