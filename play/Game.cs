@@ -31,6 +31,7 @@ public class Game
 		player = Scene.Load();
 		scene = Object.FindSceneObjectsOfType(typeof(GameObject)).Cast<GameObject>().ToArray();
 		Time.time = 0;
+		StartScripts(); // as the scene loads
 		Stand(GameObject.Find("Floor1"), 0);
 	}
 
@@ -79,6 +80,8 @@ public class Game
 				return "no object named " + name;
 			receiver.SendMessage(words[withValue ? ^2 : ^1], withValue ? value : null, SendMessageOptions.RequireReceiver);
 			break;
+		case "show" when words.Length > 1:
+			return Show(name);
 		default:
 			return "can't read: " + line.Trim();
 		}
@@ -91,9 +94,7 @@ public class Game
 	{
 		Time.deltaTime = FrameTime;
 		Time.time = frame++ * FrameTime;
-		foreach (MonoBehaviour script in Scripts())
-			if (started.Add(script))
-				script.Call("Start");
+		StartScripts();
 		Each("FixedUpdate");
 		Physics();
 		Each("Update");
@@ -103,6 +104,13 @@ public class Game
 		GUI.matrix = Matrix4x4.identity;
 		Each("OnGUI");
 		Input.ReleaseKeys();
+	}
+
+	void StartScripts()
+	{
+		foreach (MonoBehaviour script in Scripts())
+			if (started.Add(script))
+				script.Call("Start");
 	}
 
 	// As Unity does when the game quits
@@ -210,8 +218,8 @@ public class Game
 			string.Format("rooms achieved {0}, on floor 2 {1}; shown: {2}", SwitchTextures.g_nbRoomAchieved, TimeMaster._levelCompletedOnFloor2,
 				Names(scene.Where(gameObject => gameObject && (gameObject.name.StartsWith("Porte") || gameObject.name.StartsWith("BillboardCredits")) && gameObject.renderer.enabled))),
 			string.Format("destroyed {0}, last: {1}", destroyed.Count, Names(destroyed.TakeLast(5))),
-			string.Format("camera: motion blur {0} (trigger {1:0.00}), noise {2}", camera.GetComponent<MotionBlur>().enabled ? "on" : "off",
-				MotionBlur._enfoncementGachette, camera.GetComponent<NoiseEffect>().enabled ? "on" : "off"),
+			string.Format("camera: motion blur {0} (trigger {1:0.00}), noise {2}, grain {3:0.##}", camera.GetComponent<MotionBlur>().enabled ? "on" : "off",
+				MotionBlur._enfoncementGachette, camera.GetComponent<NoiseEffect>().enabled ? "on" : "off", NoiseEffect.grainSize),
 			"sounds: " + (EventSystem.last == null ? "" : string.Join(", ", EventSystem.last.events.Values.Where(sound => sound.playing).Select(sound => string.Format("{0} {1:0.00}{2}",
 				sound.name, sound.volume, string.Concat(sound.parameters.Select(parameter => string.Format(" {0}={1:0.00}", parameter.Key, parameter.Value.value))))))),
 			"drawn: " + string.Join(", ", GUI.drawn.Select(drawing => drawing.texture.name + (drawing.angle != 0 ? string.Format(" at {0:0.0}°", drawing.angle) : ""))),
@@ -220,6 +228,27 @@ public class Game
 			string.Format("parcours alpha {0:0.##}", GameObject.Find("Parcours").renderer.material.color.a)
 		};
 		return string.Join(Environment.NewLine, lines);
+	}
+
+	// One object as a player of the host sees it: its renderer, collider, texture, rigidbody and animation states
+	static string Show(string name)
+	{
+		GameObject shown = GameObject.Find(name);
+		if (!shown)
+			return "no object named " + name;
+		List<string> parts = new List<string>();
+		if (shown.renderer)
+			parts.Add(shown.renderer.enabled ? "shown" : "hidden");
+		if (shown.collider)
+			parts.Add(shown.collider.isTrigger ? "passable" : "solid");
+		if (shown.renderer)
+			parts.Add("texture " + Names(new Object[] { shown.renderer.material.mainTexture }));
+		if (shown.rigidbody)
+			parts.Add("rigidbody");
+		if (shown.animation)
+			foreach (AnimationState state in shown.animation)
+				parts.Add(string.Format("{0} {1} t={2:0.00} x{3:0.###}", state.name, state.enabled ? "on" : "off", state.time, state.speed));
+		return name + ": " + string.Join(", ", parts);
 	}
 
 	static string Names(IEnumerable<Object> objects) => string.Join(" ", objects.Select(found => found == null ? "-" : found.name));

@@ -18,3 +18,4 @@ for (string line; (line = Console.ReadLine()) != null; )
 	}
 }
 game.Quit();
+Console.WriteLine(game.Status()); // the released sounds

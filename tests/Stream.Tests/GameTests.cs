@@ -9,8 +9,8 @@ using Xunit;
 
 public class GameTests
 {
-	// A fresh game, the scripts' statics as at launch and the pad not yet given, after its first frame
-	static Game NewGame()
+	// A fresh game, the scripts' statics as at launch and the pad not yet given, after its first frame where asked
+	static Game NewGame(bool firstFrame = true)
 	{
 		TimeMaster._levelCompletedOnFloor2 = 0;
 		TimeMaster._guiTutoForward = false;
@@ -22,7 +22,8 @@ public class GameTests
 		MenuPause.g_bPauseGame = false;
 		XInputDotNetPure.GamePad.SetState(XInputDotNetPure.PlayerIndex.One, default);
 		Game game = new Game();
-		game.Command("frames 1");
+		if (firstFrame)
+			game.Command("frames 1");
 		return game;
 	}
 
@@ -343,7 +344,7 @@ public class GameTests
 	[Fact]
 	public void DeathZonesRespawnOnTheirMarker()
 	{
-		Game game = NewGame();
+		Game game = NewGame(false); // the scripts start as the scene loads
 		Run(game, "enter DeathZonePlayPause", "frames 5");
 		Assert.Equal(Find("RespawnDeathPlayPause").transform.position, game.player.transform.position);
 		Assert.True(FirstPersonOne.g_isLockedControl);
