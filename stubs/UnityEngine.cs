@@ -312,8 +312,8 @@ namespace UnityEngine
 			return file == null ? null : LoadAssetAtPath(Path.GetRelativePath(AppContext.BaseDirectory, file), typeof(Texture2D));
 		}
 
-		// A PNG texture, with the width and height of its header, or null
-		public static Object LoadAssetAtPath(string assetPath, Type type)
+		// A PNG texture, with the width and height of its header, or null (in Unity, the editor's alone: a game calls Load)
+		static Object LoadAssetAtPath(string assetPath, Type type)
 		{
 			string file = Path.Combine(AppContext.BaseDirectory, assetPath);
 			if (type != typeof(Texture2D) || !File.Exists(file))

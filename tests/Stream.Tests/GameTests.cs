@@ -413,10 +413,15 @@ public class GameTests
 		Material parcours = Find("Parcours").renderer.material;
 		float start = parcours.color.a;
 		Run(game, "frames 20");
-		Assert.True(parcours.color.a > start);
+		Assert.True(parcours.color.a > start && parcours.color.a < 1);
 		float top = parcours.color.a;
 		Run(game, "frames 60");
-		Assert.True(parcours.color.a < top);
+		Assert.True(parcours.color.a < top && parcours.color.a > 0);
+		// Past the first rise and fall (2.5 s): it rises again
+		Run(game, "frames 80");
+		float again = parcours.color.a;
+		Run(game, "frames 5");
+		Assert.True(parcours.color.a > again);
 	}
 
 	[Fact]

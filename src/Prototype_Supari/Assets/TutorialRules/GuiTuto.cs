@@ -36,12 +36,12 @@ public class GuiTuto : MonoBehaviour
 		yPosLabel = Screen.height - 128;
 		
 		// Load Textures
-		textPlayPause = Resources.LoadAssetAtPath("Assets/Stream Assets/Textures/Tuto_Play_Pause.png",typeof(Texture2D)) as Texture;
-		textXboxPadTopNormal = Resources.LoadAssetAtPath("Assets/Stream Assets/Textures/XboxPadTopNormal.png",typeof(Texture2D)) as Texture;
-		textForward2 = Resources.LoadAssetAtPath("Assets/Stream Assets/Textures/TutoForward2.png",typeof(Texture2D)) as Texture;
-		textForwardInfo = Resources.LoadAssetAtPath("Assets/Stream Assets/Textures/TutoForward3.png",typeof(Texture2D)) as Texture;
-		textRewind2 = Resources.LoadAssetAtPath("Assets/Stream Assets/Textures/TutoRewind2.png",typeof(Texture2D)) as Texture;
-		textRewindInfo = Resources.LoadAssetAtPath("Assets/Stream Assets/Textures/TutoRewind3.png",typeof(Texture2D)) as Texture;
+		textPlayPause = Resources.Load("Tuto_Play_Pause") as Texture;
+		textXboxPadTopNormal = Resources.Load("XboxPadTopNormal") as Texture;
+		textForward2 = Resources.Load("TutoForward2") as Texture;
+		textForwardInfo = Resources.Load("TutoForward3") as Texture;
+		textRewind2 = Resources.Load("TutoRewind2") as Texture;
+		textRewindInfo = Resources.Load("TutoRewind3") as Texture;
 		
 	}
 

@@ -26,11 +26,12 @@ public class SwitchAlphaParcours : MonoBehaviour
             {
                 tI += Time.deltaTime;
                 Color color = renderer.material.color;
-                color[3] = color[3]+ tI / timeIncrease * 255;
+                color[3] = tI / timeIncrease;
                 renderer.material.color = color;
             }
             else
             {
+                tI = 0.0f;
                 isIncreaseAlpha = false;
                 isDecreaseAlpha = true;
 
@@ -42,11 +43,12 @@ public class SwitchAlphaParcours : MonoBehaviour
             {
                 tD += Time.deltaTime;
                 Color color = renderer.material.color;
-                color[3] = color[3] - tD / timeDecrease * 255;
+                color[3] = 1 - tD / timeDecrease;
                 renderer.material.color = color;
             }
             else
             {
+                tD = 0.0f;
                 isIncreaseAlpha = true;
                 isDecreaseAlpha = false;
             }
