@@ -303,20 +303,13 @@ namespace UnityEngine
 	{
 		static readonly Dictionary<string, Texture2D> loaded = new Dictionary<string, Texture2D>();
 
-		// The texture Assets/**/Resources/<path>.png, or null
+		// The texture Assets/**/Resources/<path>.png, with the width and height of its header, or null
 		public static Object Load(string path)
 		{
 			string assets = Path.Combine(AppContext.BaseDirectory, "Assets");
 			string file = Directory.GetFiles(assets, path + ".png", SearchOption.AllDirectories)
 				.FirstOrDefault(found => Path.GetFileName(Path.GetDirectoryName(found)) == "Resources");
-			return file == null ? null : LoadAssetAtPath(Path.GetRelativePath(AppContext.BaseDirectory, file), typeof(Texture2D));
-		}
-
-		// A PNG texture, with the width and height of its header, or null (in Unity, the editor's alone: a game calls Load)
-		static Object LoadAssetAtPath(string assetPath, Type type)
-		{
-			string file = Path.Combine(AppContext.BaseDirectory, assetPath);
-			if (type != typeof(Texture2D) || !File.Exists(file))
+			if (file == null)
 				return null;
 			if (!loaded.TryGetValue(file, out Texture2D texture))
 			{
