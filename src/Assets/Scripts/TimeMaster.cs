@@ -316,19 +316,19 @@ public class TimeMaster : MonoBehaviour {
 				float boundsMinXPlateformDesyncrho1 = _goPlateformDesyncrho1.renderer.bounds.min.x;
 				float boundsMaxXPlateformDesyncrho1 = _goPlateformDesyncrho1.renderer.bounds.max.x;
 				
-				float testIf;
-				testIf = -boundsMaxXPlateformeBloquante - -boundsMinXPlateformDesyncrho1;
-				if(testIf > 0.0f)
+				float gapX;
+				gapX = -boundsMaxXPlateformeBloquante - -boundsMinXPlateformDesyncrho1;
+				if(gapX > 0.0f)
 				{
-					if(Mathf.Abs(testIf) < 1.0f)
+					if(Mathf.Abs(gapX) < 1.0f)
 					{
 						_goPlateformDesyncrho1.animation["wAnimPlatformDesynch1L5"].speed = 0.0f;
 					}
 				}
 				else
 				{
-					testIf = -boundsMaxXPlateformDesyncrho1 - -boundsMinXPlateformeBloquante;
-					if(testIf < 1.0f)
+					gapX = -boundsMaxXPlateformDesyncrho1 - -boundsMinXPlateformeBloquante;
+					if(gapX < 1.0f)
 					{
 						_goPlateformDesyncrho1.animation["wAnimPlatformDesynch1L5"].speed = 0.0f;
 					}
@@ -346,19 +346,19 @@ public class TimeMaster : MonoBehaviour {
 				float boundsMinXPlateformDesyncrho3 = _goPlateformDesyncrho3.renderer.bounds.min.x;
 				float boundsMaxXPlateformDesyncrho3 = _goPlateformDesyncrho3.renderer.bounds.max.x;
 				
-				float testIf;
-				testIf = -boundsMaxXPlateformeBloquante - -boundsMinXPlateformDesyncrho3;
-				if(testIf > 0.0f)
+				float gapX;
+				gapX = -boundsMaxXPlateformeBloquante - -boundsMinXPlateformDesyncrho3;
+				if(gapX > 0.0f)
 				{
-					if(Mathf.Abs(testIf) < 1.0f)
+					if(Mathf.Abs(gapX) < 1.0f)
 					{
 						_goPlateformDesyncrho3.animation["wAnimPlatformDesynch3L5"].speed = 0.0f;
 					}
 				}
 				else
 				{
-					testIf = -boundsMaxXPlateformDesyncrho3 - -boundsMinXPlateformeBloquante;
-					if(testIf < 1.0f)
+					gapX = -boundsMaxXPlateformDesyncrho3 - -boundsMinXPlateformeBloquante;
+					if(gapX < 1.0f)
 					{
 						_goPlateformDesyncrho3.animation["wAnimPlatformDesynch3L5"].speed = 0.0f;
 					}
