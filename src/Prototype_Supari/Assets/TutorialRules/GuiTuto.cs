@@ -125,8 +125,8 @@ public class GuiTuto : MonoBehaviour
 			clock += Time.deltaTime;
 
 			// Local play / pause
-			Rect usePosForward = new Rect (xPosLabel+150, yPosLabel, 450, 200);
-			GUI.Label (usePosForward, textRewindInfo);
+			Rect usePosRewind = new Rect (xPosLabel+150, yPosLabel, 450, 200);
+			GUI.Label (usePosRewind, textRewindInfo);
 			
 			// Switch
 			if(Time.time%2<1)
