@@ -86,7 +86,7 @@ public static class SoundManager
 	public static void OnDisable() {
 
 		// Release
-		FMOD.RESULT result = eventsystem.release();
+		result = eventsystem.release();
 
 	}
 
