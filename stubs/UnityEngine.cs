@@ -306,17 +306,16 @@ namespace UnityEngine
 		// The texture Assets/**/Resources/<path>.png, with the width and height of its header, or null
 		public static Object Load(string path)
 		{
+			if (loaded.TryGetValue(path, out Texture2D texture))
+				return texture;
 			string assets = Path.Combine(AppContext.BaseDirectory, "Assets");
 			string file = Directory.GetFiles(assets, path + ".png", SearchOption.AllDirectories)
 				.FirstOrDefault(found => Path.GetFileName(Path.GetDirectoryName(found)) == "Resources");
 			if (file == null)
 				return null;
-			if (!loaded.TryGetValue(file, out Texture2D texture))
-			{
-				byte[] png = File.ReadAllBytes(file);
-				texture = new Texture2D(BigEndian(png, 16), BigEndian(png, 20)) { name = Path.GetFileNameWithoutExtension(file) };
-				loaded[file] = texture;
-			}
+			byte[] png = File.ReadAllBytes(file);
+			texture = new Texture2D(BigEndian(png, 16), BigEndian(png, 20)) { name = Path.GetFileNameWithoutExtension(file) };
+			loaded[path] = texture;
 			return texture;
 		}
 
