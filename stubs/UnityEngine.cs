@@ -485,32 +485,6 @@ namespace UnityEngine
 		public static Color red => new Color(1, 0, 0, 1);
 		public static Color blue => new Color(0, 0, 1, 1);
 		public static Color white => new Color(1, 1, 1, 1);
-
-		public float this[int index]
-		{
-			get
-			{
-				switch (index)
-				{
-				case 0: return r;
-				case 1: return g;
-				case 2: return b;
-				case 3: return a;
-				default: throw new IndexOutOfRangeException("Invalid Color index!");
-				}
-			}
-			set
-			{
-				switch (index)
-				{
-				case 0: r = value; break;
-				case 1: g = value; break;
-				case 2: b = value; break;
-				case 3: a = value; break;
-				default: throw new IndexOutOfRangeException("Invalid Color index!");
-				}
-			}
-		}
 	}
 
 	public struct Rect

@@ -26,7 +26,7 @@ public class SwitchAlphaParcours : MonoBehaviour
             {
                 tI += Time.deltaTime;
                 Color color = renderer.material.color;
-                color[3] = tI / timeIncrease;
+                color.a = tI / timeIncrease;
                 renderer.material.color = color;
             }
             else
@@ -43,7 +43,7 @@ public class SwitchAlphaParcours : MonoBehaviour
             {
                 tD += Time.deltaTime;
                 Color color = renderer.material.color;
-                color[3] = 1 - tD / timeDecrease;
+                color.a = 1 - tD / timeDecrease;
                 renderer.material.color = color;
             }
             else
