@@ -40,7 +40,7 @@ public static class SoundManager
 		result = FMOD.Event_Factory.EventSystem_Create(ref eventsystem);
 		ERRCHECK(result);
 
-		result = eventsystem.init(64, FMOD.INITFLAGS.NORMAL, (System.IntPtr)0, FMOD.EVENT_INITFLAGS.NORMAL);
+		result = eventsystem.init(64, FMOD.INITFLAGS.NORMAL, System.IntPtr.Zero, FMOD.EVENT_INITFLAGS.NORMAL);
 		ERRCHECK(result);
 
 		result = eventsystem.setMediaPath("Assets/Stream Assets/Sounds/");
