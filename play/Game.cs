@@ -89,7 +89,7 @@ public class Game
 		return answer;
 	}
 
-	// A frame: Start where due, FixedUpdate, physics and collisions, Update, the animations, OnGUI
+	// A frame: Start where due, FixedUpdate, physics and collisions, Update, the animations, OnGUI (layout, repaint)
 	public void Frame()
 	{
 		Time.deltaTime = FrameTime;
@@ -101,8 +101,12 @@ public class Game
 		foreach (Animation animation in Object.FindSceneObjectsOfType(typeof(Animation)))
 			animation.Advance(FrameTime);
 		GUI.drawn.Clear();
-		GUI.matrix = Matrix4x4.identity;
-		Each("OnGUI");
+		foreach (EventType type in new[] { EventType.Layout, EventType.Repaint })
+		{
+			UnityEngine.Event.current.type = type;
+			GUI.matrix = Matrix4x4.identity;
+			Each("OnGUI");
+		}
 		Input.ReleaseKeys();
 	}
 

@@ -322,6 +322,15 @@ namespace UnityEngine
 		static int BigEndian(byte[] bytes, int offset) => bytes[offset] << 24 | bytes[offset + 1] << 16 | bytes[offset + 2] << 8 | bytes[offset + 3];
 	}
 
+	public enum EventType { Layout, Repaint }
+
+	// The GUI event that OnGUI runs for: the host runs OnGUI for a layout, then a repaint, at each frame
+	public class Event
+	{
+		public static Event current { get; } = new Event();
+		public EventType type { get; set; } = EventType.Repaint;
+	}
+
 	public static class GUI
 	{
 		public struct Drawing
@@ -331,13 +340,15 @@ namespace UnityEngine
 			public float angle;
 		}
 
-		// What the frame drew, with the rotation of the GUI matrix in degrees; the host clears it
+		// What the frame's repaint drew, with the rotation of the GUI matrix in degrees; the host clears it
 		public static readonly List<Drawing> drawn = new List<Drawing>();
 
 		public static Matrix4x4 matrix { get; set; } = Matrix4x4.identity;
 
 		public static void DrawTexture(Rect position, Texture image)
 		{
+			if (Event.current.type != EventType.Repaint)
+				return;
 			float angle = (float)(Math.Atan2(matrix.m10, matrix.m00) * 180 / Math.PI);
 			drawn.Add(new Drawing { texture = image, position = position, angle = angle });
 		}

@@ -3,6 +3,7 @@ using System.Linq;
 using FMOD;
 using UnityEngine;
 using Xunit;
+using Event = FMOD.Event;
 
 // The scripts keep their state in statics: one game at a time
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -105,6 +106,9 @@ public class GameTests
 		Assert.False(blur.enabled);
 		Run(game, "pad", "frames 1", "pad x", "frames 1");
 		Assert.False(noise.enabled);
+		// Level 6 plays at half speed: letting go of the trigger there turns the blur off too
+		Run(game, "pad", "enter TriggerInLevel6", "pad lt=1", "frames 1", "pad", "frames 1");
+		Assert.False(blur.enabled);
 	}
 
 	[Fact]
@@ -363,9 +367,11 @@ public class GameTests
 			("DeathZoneLevel4", null, "RespawnDeathLevel4"),
 			("TriggerTopCafetiere", "CapsuleJesus1", "RespawnDeathLevel4Switch1"),
 			("DeathZoneLevel4", "CapsuleJesus2", "RespawnDeathLevel4Switch2"),
+			("DeathZoneLevel4", "CapsuleJesus1", "RespawnDeathLevel4Switch2"), // an earlier switch touched again
 			("DeathZoneLevel5", null, "RespawnDeathLevel5"),
 			("DeathZoneLevel5", "CapsuleJesus3", "RespawnDeathLevel5Switch1"),
 			("DeathZoneLevel5", "CapsuleJesus4", "RespawnDeathLevel5Switch2"),
+			("DeathZoneLevel5", "CapsuleJesus3", "RespawnDeathLevel5Switch2"),
 			("DeathZoneLevel6", null, "RespawnDeathLevel6"),
 			("DeathZoneLevel6", "RespawnCyl2Level6", "RespawnDeathLevel6Cyl2")
 		};
@@ -422,6 +428,12 @@ public class GameTests
 		float again = parcours.color.a;
 		Run(game, "frames 5");
 		Assert.True(parcours.color.a > again);
+		// A rise set to 1 s in the inspector: three quarters up at 0.75 s
+		GameObject slow = new GameObject("SlowParcours");
+		slow.AddComponent<Renderer>();
+		slow.AddComponent<SwitchAlphaParcours>().timeIncrease = 1.0f;
+		Run(game, "frames 45");
+		Assert.InRange(slow.renderer.material.color.a, 0.7f, 0.8f);
 	}
 
 	[Fact]
@@ -457,13 +469,17 @@ public class GameTests
 		Game game = NewGame();
 		Run(game, "send Player ActiveGUI 1", "frames 5");
 		Assert.True(Drawn("Tuto_Play_Pause"));
-		Run(game, "frames 360");
+		Run(game, "frames 300");
+		Assert.True(Drawn("Tuto_Play_Pause"));
+		Run(game, "frames 60");
 		Assert.False(Drawn("Tuto_Play_Pause"));
 		foreach ((int tuto, string info) in new[] { (2, "TutoForward3"), (3, "TutoRewind3") })
 		{
 			Run(game, "send Player ActiveGUI " + tuto, "frames 5");
 			Assert.True(Drawn(info) && Drawn("XboxPadTopNormal") != Drawn(info == "TutoForward3" ? "TutoForward2" : "TutoRewind2"));
-			Run(game, "frames 600");
+			Run(game, "frames 500");
+			Assert.True(Drawn(info));
+			Run(game, "frames 100");
 			Assert.False(Drawn(info));
 		}
 	}

@@ -302,7 +302,7 @@ public class TimeMaster : MonoBehaviour {
 			_goMainCamera.SendMessage("EnableDisableMotionBlurScript",0,SendMessageOptions.DontRequireReceiver); //Disable when stop
 		}
 		
-		if(g_fTimeControl == 1.0f)
+		if(g_fTimeControl == _defaultVelocityTime)
 		{
 			_goMainCamera.SendMessage("EnableDisableMotionBlurScript",0,SendMessageOptions.DontRequireReceiver); // Disable
 		}
@@ -502,12 +502,12 @@ public class TimeMaster : MonoBehaviour {
 				_goPlateformeL4S1Back.renderer.enabled = true;
 				_goPlateformeL4S1Front.renderer.enabled = true;
 				
-				_activateAnimationAfterSwitch1 = true;
+				_activateAnimWhiteToBlackSwitch1 = true;
 				
 				_goPlateformeDAESwitch1.animation.Play("wAnimL4WhiteToBlack");
 				//------------------end whitetoblack-------------------------
 			}
-			if(_activateAnimationAfterSwitch1 == true)
+			if(_activateAnimWhiteToBlackSwitch1 == true)
 			{
 				float timeAnimWhiteToBlackSwitch1 = _goPlateformeDAESwitch1.animation["wAnimL4WhiteToBlack"].time;
 				if(timeAnimWhiteToBlackSwitch1 >= 0.97f)

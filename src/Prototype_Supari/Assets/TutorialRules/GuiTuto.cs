@@ -81,8 +81,9 @@ public class GuiTuto : MonoBehaviour
 		//////////////
 		if(isTutoPlayPauseDisplayed && clock < timeDisplay) // only during display
 		{
-			// Increment clock
-			clock += Time.deltaTime;
+			// Increment clock (once a frame: OnGUI runs for the layout and the repaint)
+			if(Event.current.type == EventType.Repaint)
+				clock += Time.deltaTime;
 
 			// Local play / pause
 			Rect usePosPlayPause = new Rect (xPosLabel, yPosLabel, 600, 200);
@@ -94,8 +95,9 @@ public class GuiTuto : MonoBehaviour
 		//////////////
 		if(isTutoForwardDisplayed && clock < 10) // only during display
 		{
-			// Increment clock
-			clock += Time.deltaTime;
+			// Increment clock (once a frame: OnGUI runs for the layout and the repaint)
+			if(Event.current.type == EventType.Repaint)
+				clock += Time.deltaTime;
 
 			// Local play / pause
 			Rect usePosForward = new Rect (xPosLabel+150, yPosLabel, 450, 200);
@@ -121,8 +123,9 @@ public class GuiTuto : MonoBehaviour
 		//////////////
 		if(isTutoRewindDisplayed && clock < 10) // only during display
 		{
-			// Increment clock
-			clock += Time.deltaTime;
+			// Increment clock (once a frame: OnGUI runs for the layout and the repaint)
+			if(Event.current.type == EventType.Repaint)
+				clock += Time.deltaTime;
 
 			// Local play / pause
 			Rect usePosRewind = new Rect (xPosLabel+150, yPosLabel, 450, 200);

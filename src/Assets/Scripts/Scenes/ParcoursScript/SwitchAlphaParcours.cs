@@ -4,8 +4,8 @@ public class SwitchAlphaParcours : MonoBehaviour
 {
     private float tI;
     private float tD;
-    public float timeIncrease;
-    public float timeDecrease;
+    public float timeIncrease = 0.5f;
+    public float timeDecrease = 2.0f;
     bool isDecreaseAlpha = false;
     bool isIncreaseAlpha = true;
     // Use this for initialization
@@ -13,8 +13,6 @@ public class SwitchAlphaParcours : MonoBehaviour
     {
         tI = 0.0f;
         tD = 0.0f;
-        timeIncrease = 0.5f;
-        timeDecrease = 2.0f;
     }
 
     // Update is called once per frame

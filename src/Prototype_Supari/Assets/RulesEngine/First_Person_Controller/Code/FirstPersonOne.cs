@@ -639,7 +639,7 @@ public partial class FirstPersonOne : MonoBehaviour {
 		
 		// Check Point Level 4 : Switch 1
 		case "CapsuleJesus1" :
-			if(!_isCheckPointSwitch1Activated)
+			if(!_isCheckPointSwitch1Activated && !_isCheckPointSwitch2Activated)
 			{
 				// assignation desactive valeur initiale
 				GameObject.Find("CapsuleJesus1").renderer.material.mainTexture = _texDarkSwitch;
@@ -665,7 +665,7 @@ public partial class FirstPersonOne : MonoBehaviour {
 			
 		// Check Point Level 5 : Switch 1
 		case "CapsuleJesus3" :
-			if(!_isCheckPointSwitch3Activated)
+			if(!_isCheckPointSwitch3Activated && !_isCheckPointSwitch4Activated)
 			{
 				// assignation desactive valeur initiale
 				GameObject.Find("CapsuleJesus3").renderer.material.mainTexture = _texDarkSwitch;
